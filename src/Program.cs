@@ -98,6 +98,7 @@ namespace TelteLix.KanniBackup
             if (bp != null)
             {
                 backup.Execute(bp);
+                bp.LastBackupDate = System.DateTime.Now;
             }
 
             // 更新済みの場合はタイムスタンプを更新
@@ -199,5 +200,70 @@ namespace TelteLix.KanniBackup
         }
 
         #endregion
+    }
+
+    static class Program
+    {
+        /// <summary>
+        /// アプリケーションのメイン エントリ ポイント
+        /// </summary>
+        [System.STAThread]
+        static int Main(string[] args)
+        {
+            CommandLineParameters param = new CommandLineParameters(args);
+            string file = param.FileName;
+            if (string.IsNullOrEmpty(file))
+            {
+                file = Properties.Settings.Default.SettingFile;
+            }
+
+            // コマンドラインからのバックアップ(画面なし)
+            if (param.ExecuteAll || param.Execute)
+            {
+                if (string.IsNullOrEmpty(file))
+                {
+                    file = Common.CONFIG_FILE_NAME;
+                }
+                try
+                {
+                    ProgramNoform noform = new ProgramNoform(!param.SirentMode);
+                    if (param.ExecuteAll)
+                    {
+                        noform.DoBackup(file);
+                    }
+                    else
+                    {
+                        noform.DoBackup(file, param.Title);
+                    }
+                }
+                catch (System.Exception ex)
+                {
+                    LogWriter.Write(ex.Message);
+                    return 1;
+                }
+                if (param.Shutdown)
+                {
+                    if (param.SirentMode)
+                    {
+                        Common.Shutdown();
+                    }
+                    else
+                    {
+                        Common.ShutdownWithQuery(null);
+                    }
+                }
+                return 0;
+            }
+
+            Application.EnableVisualStyles();
+            MainForm mainForm = string.IsNullOrEmpty(file) ? new MainForm() : new MainForm(file);
+            if (!mainForm.ShowAtStart)
+            {
+                // 常駐かつ最小化起動ならタスクトレイのみ
+                mainForm.WindowState = FormWindowState.Minimized;
+            }
+            Application.Run(mainForm);
+            return 0;
+        }
     }
 }
