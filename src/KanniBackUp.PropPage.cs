@@ -128,6 +128,7 @@ namespace TelteLix.KanniBackup
                             backupItem.FilePath = dir;
                             backupItem.IncludeSubFolders = item.IncludeSubFolders;
                             backupItem.Filter = item.Filter;
+                            backupItem.ExclusiveExt = item.ExclusiveExt;
                             prop.AddBackupItem(backupItem);
                             if (c != null)
                             {

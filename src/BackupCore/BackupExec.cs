@@ -239,10 +239,9 @@ namespace TelteLix.KanniBackup.BackupCore
                         {
                             string dire = dires[i];
                             // Example: with 5 matching folders and Generations 3 the bound is
-                            // 5-3-1 = 1, so only index 0 is deleted and 4 folders remain, the one
-                            // just written included; with 4 folders the bound is 0 and nothing is
-                            // deleted.
-                            if (i < dires.Length - prop.Generations - 1)
+                            // 5-3 = 2, so indexes 0 and 1 are deleted and 3 folders remain, the
+                            // one just written included.
+                            if (i < dires.Length - prop.Generations)
                             {
                                 TelteLix.KanniBackup.Util.LogWriter.Write("旧世代を削除します。[" + dire + "]");
 
@@ -480,7 +479,7 @@ namespace TelteLix.KanniBackup.BackupCore
                     }
                 }
 
-                // A target folder survives if a planned file's folder equals it or starts with it;
+                // A target folder survives if a planned file's folder equals it or lies inside it;
                 // a planned file in D:\bk\Docs\sub keeps both D:\bk\Docs\sub and D:\bk\Docs.
                 List<string> deleteDirList = GetRemoveList(copyDirNameList, toDirList); // 削除対象のフォルダのリスト
 
@@ -558,9 +557,9 @@ namespace TelteLix.KanniBackup.BackupCore
         /// <returns></returns>
         private List<string> GetRemoveList(List<string> fromList, List<string> toList)
         {
-            // A candidate is kept if fromList holds the exact string or any entry of fromList
-            // starts with it; these are case-sensitive string tests, not path-segment checks, so
-            // D:\bk\Doc is also kept by D:\bk\Docs\a.txt.
+            // A candidate is kept if fromList holds the exact string or an entry inside it (its
+            // path followed by the directory separator); these are case-sensitive string tests, so
+            // D:\bk\Doc is not kept by D:\bk\Docs\a.txt.
             List<string> removeFileList = new List<string>();
 
             bool isFoundDir; // 対象のディレクトリありフラグ
@@ -576,7 +575,7 @@ namespace TelteLix.KanniBackup.BackupCore
                 // ディレクトリの先頭に?
                 foreach (string str2 in fromList)
                 {
-                    if (str2.StartsWith(str)) // ディレクトリで始まるファイルがあるなら見つかったとみなす (子フォルダでファイルがある場合)
+                    if (str2.StartsWith(str + Path.DirectorySeparatorChar)) // ディレクトリで始まるファイルがあるなら見つかったとみなす (子フォルダでファイルがある場合)
                     {
                         isFoundDir = true;
                         break;
@@ -684,8 +683,7 @@ namespace TelteLix.KanniBackup.BackupCore
         {
             string savePath = Path.Combine(basePath, RESTORE_FOLDER); // 退避ディレクトリ指定
 
-            // hh is the 12-hour clock, so 14:30:15 contributes 023015 to the folder name.
-            savePath = Path.Combine(savePath, saveTimeStamp.ToString("yyMMddhhmmss"));
+            savePath = Path.Combine(savePath, saveTimeStamp.ToString("yyMMddHHmmss"));
 
             if (!Directory.Exists(savePath))
             {
