@@ -894,21 +894,10 @@ namespace TelteLix.KanniBackup
 		private void MoveTab(int from_index, int to_index) {
 			this.setting.MoveBackupProp(this.tab_move_from_index, this.tab_move_to_index);
 			this.SuspendLayout();
-			if(from_index < to_index) {
-				TabPage tp = this.tabBackup.TabPages[from_index];
-				for(int i=from_index; i<to_index; i++) {
-					this.tabBackup.TabPages[i] = this.tabBackup.TabPages[i+1];
-				}
-				this.tabBackup.TabPages[to_index] = tp;
-				this.tabBackup.SelectTab(to_index);
-			} else {
-				TabPage tp = this.tabBackup.TabPages[from_index];
-				for(int i=from_index; i>to_index; i--) {
-					this.tabBackup.TabPages[i] = this.tabBackup.TabPages[i-1];
-				}
-				this.tabBackup.TabPages[to_index] = tp;
-				this.tabBackup.SelectTab(to_index);
-			}
+			TabPage tp = this.tabBackup.TabPages[from_index];
+			this.tabBackup.TabPages.Remove(tp);
+			this.tabBackup.TabPages.Insert(to_index, tp);
+			this.tabBackup.SelectTab(to_index);
 			this.ResumeLayout();
 			this.propChanged = true;
 		}
