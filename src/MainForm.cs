@@ -215,6 +215,9 @@ namespace TelteLix.KanniBackup
 					e.Cancel = true;
 					this.menuExit_Click(null, null);
 				}
+			} else {
+				//Mono の Application.Exit は FormClosed を発生させないので、ここでも保存する
+				this.MainForm_FormClosed(sender, null);
 			}
 		}
 
