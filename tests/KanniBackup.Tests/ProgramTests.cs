@@ -1,0 +1,95 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using TelteLix.KanniBackup.Config;
+using TelteLix.KanniBackup.Util;
+using Xunit;
+
+namespace TelteLix.KanniBackup.Tests
+{
+    public class ProgramTests : IDisposable
+    {
+        private readonly TestDir dir = new TestDir();
+        private readonly string file;
+
+        public ProgramTests()
+        {
+            KanniBackupSetting setting = new KanniBackupSetting();
+            dir.Write("a", "src1", "a.txt");
+            dir.Write("b", "src2", "b.txt");
+            Directory.CreateDirectory(dir.P("dst1"));
+            Directory.CreateDirectory(dir.P("dst2"));
+            setting.AddBackupProp(TestDir.Prop("one", dir.P("dst1"), TestDir.Folder(dir.P("src1"))));
+            BackupProp two = TestDir.Prop("two", dir.P("dst2"), TestDir.Folder(dir.P("src2")));
+            two.Lump = false;
+            setting.AddBackupProp(two);
+            file = dir.P("x.xml");
+            Common.SaveSetting(setting, file);
+        }
+
+        /// <summary>Runs Main as the command line does and returns its exit code and what it printed.</summary>
+        private static int Main(out string output, params string[] args)
+        {
+            TextWriter stdout = Console.Out;
+            StringWriter writer = new StringWriter();
+            Console.SetOut(writer);
+            try
+            {
+                return (int)typeof(ProgramNoform).Assembly.EntryPoint.Invoke(null, new object[] { args });
+            }
+            finally
+            {
+                Console.SetOut(stdout);
+                output = writer.ToString();
+            }
+        }
+
+        [Fact]
+        public void AllAndTitleRunSilentlyAndSaveTheirDates()
+        {
+            string output;
+            Assert.Equal(0, Main(out output, "/S", "/L", "/F:" + file, "/SHUTDOWN"));
+            Assert.True(File.Exists(dir.P("dst1", "src1", "a.txt")));
+            Assert.Empty(Directory.GetFileSystemEntries(dir.P("dst2")));
+            Assert.Contains("DoExitWindows 0x18", output);
+            KanniBackupSetting saved = Common.LoadSetting(file);
+            Assert.NotEqual(DateTime.MinValue, saved["one"].LastBackupDate);
+            Assert.Equal(DateTime.MinValue, saved["two"].LastBackupDate);
+
+            Assert.Equal(0, Main(out output, "/S", "/B:two", "/F:" + file));
+            Assert.True(File.Exists(dir.P("dst2", "src2", "b.txt")));
+            Assert.NotEqual(DateTime.MinValue, Common.LoadSetting(file)["two"].LastBackupDate);
+        }
+
+        [Fact]
+        public void AFailedRunExitsNonZeroWithoutShutdown()
+        {
+            KanniBackupSetting setting = Common.LoadSetting(file);
+            setting["one"].BackupTo = dir.P("missing");
+            setting["one"].Option.CopyError = BackupOption.CopyErrorAction.Abort;
+            Common.SaveSetting(setting, file);
+
+            string output;
+            Assert.Equal(1, Main(out output, "/S", "/L", "/F:" + file, "/SHUTDOWN"));
+            Assert.DoesNotContain("DoExitWindows", output);
+            Assert.Equal(DateTime.MinValue, Common.LoadSetting(file)["one"].LastBackupDate);
+        }
+
+        [Fact]
+        public void MainWindowShowsATabPerProfileAndTheFileName()
+        {
+            using (MainForm form = new MainForm(file))
+            {
+                TabControl tabs = form.Controls.OfType<TabControl>().Single();
+                Assert.Equal(new[] { "one", "two" }, tabs.TabPages.Cast<TabPage>().Select(tp => tp.Text));
+                Assert.Equal("簡易バックアップ.NET - [x.xml]", form.Text);
+            }
+        }
+
+        public void Dispose()
+        {
+            dir.Dispose();
+        }
+    }
+}
