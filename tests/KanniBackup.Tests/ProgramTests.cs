@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using TelteLix.KanniBackup.Config;
 using TelteLix.KanniBackup.Util;
@@ -76,15 +77,44 @@ namespace TelteLix.KanniBackup.Tests
             Assert.Equal(DateTime.MinValue, Common.LoadSetting(file)["one"].LastBackupDate);
         }
 
+        private static object Call(MainForm form, string method, params object[] args)
+        {
+            return typeof(MainForm).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
+        }
+
         [Fact]
-        public void MainWindowShowsATabPerProfileAndTheFileName()
+        public void MainWindowShowsATabPerProfileAndKeepsADraggedTabsOrder()
         {
             using (MainForm form = new MainForm(file))
             {
                 TabControl tabs = form.Controls.OfType<TabControl>().Single();
                 Assert.Equal(new[] { "one", "two" }, tabs.TabPages.Cast<TabPage>().Select(tp => tp.Text));
                 Assert.Equal("簡易バックアップ.NET - [x.xml]", form.Text);
+
+                typeof(MainForm).GetField("tab_move_from_index", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, 0);
+                typeof(MainForm).GetField("tab_move_to_index", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, 1);
+                Call(form, "tabBackup_DragDrop", null, null);
+                Call(form, "menuSave_Click", null, null);
+                Assert.Equal(new[] { "two", "one" }, tabs.TabPages.Cast<TabPage>().Select(tp => tp.Text));
             }
+            Assert.Equal(new[] { "two", "one" }, Common.LoadSetting(file).BackupProps.Select(p => p.Title));
+        }
+
+        [Fact]
+        public void TheTimerRunsAutoExecProfilesAndSavesTheFile()
+        {
+            KanniBackupSetting setting = Common.LoadSetting(file);
+            setting["two"].Option.AutoExec = true;
+            setting["two"].Option.AutoExecInterval = 1;
+            Common.SaveSetting(setting, file);
+
+            using (MainForm form = new MainForm(file))
+            {
+                Call(form, "timerBackup_Tick", null, EventArgs.Empty);
+            }
+            Assert.True(File.Exists(dir.P("dst2", "src2", "b.txt")));
+            Assert.False(File.Exists(dir.P("dst1", "src1", "a.txt")));
+            Assert.NotEqual(DateTime.MinValue, Common.LoadSetting(file)["two"].LastBackupDate);
         }
 
         public void Dispose()
