@@ -91,7 +91,7 @@ namespace TelteLix.KanniBackup
             return ShowDialog(backupItem, 1, owner);
         }
 
-        public override void Refresh()
+        public new void Refresh()
         {
             switch (item.backupType)
             {

@@ -194,13 +194,14 @@ namespace TelteLix.KanniBackup
             Refresh();
         }
 
-        public override void Refresh()
+        public new void Refresh()
         {
             txtBackupTo.Text = prop.BackupTo;
             chkGenerations.Checked = prop.GenerationFlg;
             udGenerations.Value = prop.Generations;
             chkLump.Checked = prop.Lump;
 
+            lvItems.SelectedItems.Clear();
             lvItems.Items.Clear();
             foreach (BackupItem item in prop.BackupItems)
             {

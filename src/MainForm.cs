@@ -326,7 +326,7 @@ namespace TelteLix.KanniBackup
 				be.BackupInfo += new BackupExec.BackupEvent(Backup_Info);
 				be.ExecuteAll(Props);
 
-				this.tabBackup.SelectedTab.Controls[0].Refresh();
+				((PropPage)this.tabBackup.SelectedTab.Controls[0]).Refresh();
 					menuSave_Click(null,null);
 
 				Common.ShutdownWithQuery(this);

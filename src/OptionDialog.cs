@@ -43,7 +43,7 @@ namespace TelteLix.KanniBackup
 			return option;
 		}
 
-		public override void Refresh()
+		public new void Refresh()
 		{
 			this.chkFileSize.Checked = option.OverWriteCheck.FileSize;
 			this.chkUpdateTime.Checked = option.OverWriteCheck.UpdateTime;
