@@ -650,6 +650,7 @@ namespace TelteLix.KanniBackup
 			}
 
 			if(exec) {
+				this.propChanged = false;
 				this.notifyIcon.Visible = false;
 				if(sender != null) {
 					this.Close();
@@ -804,6 +805,7 @@ namespace TelteLix.KanniBackup
 			setting.AddBackupProp(bp);
 
 			SetAppSubTitle(settingFile);
+			this.propChanged = false;
 
 			this.RefreshTabPages();
 		}
@@ -887,6 +889,7 @@ namespace TelteLix.KanniBackup
 
 				//バックアップ設定一覧から削除
 				this.setting.RemoveBackupProp(this.activeProp);
+				this.tabBackup.Focus();
 				this.tabBackup.TabPages.Remove(this.tabBackup.SelectedTab);
 
 				this.ResumeLayout();				
@@ -909,6 +912,7 @@ namespace TelteLix.KanniBackup
 		/// Tabの設定内容をすべて変更
 		/// </summary>
 		private void RefreshTabPages() {
+			this.tabBackup.Focus();
 			this.tabBackup.TabPages.Clear();
 
 			foreach(BackupProp prop in setting.BackupProps) {

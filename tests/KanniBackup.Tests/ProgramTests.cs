@@ -117,6 +117,24 @@ namespace TelteLix.KanniBackup.Tests
             Assert.NotEqual(DateTime.MinValue, Common.LoadSetting(file)["two"].LastBackupDate);
         }
 
+        [Fact]
+        public void NewWithTheFocusInATabGivesOneUnchangedTab()
+        {
+            using (MainForm form = new MainForm(file))
+            {
+                form.Show();
+                TabControl tabs = form.Controls.OfType<TabControl>().Single();
+                Control box = tabs.SelectedTab.Controls.Find("txtBackupTo", true).Single();
+                box.Focus();
+                Assert.True(box.Focused);
+                FieldInfo changed = typeof(MainForm).GetField("propChanged", BindingFlags.NonPublic | BindingFlags.Instance);
+                changed.SetValue(form, true);
+                Call(form, "Init");
+                Assert.Equal(new[] { "簡易バックアップ" }, tabs.TabPages.Cast<TabPage>().Select(tp => tp.Text));
+                Assert.False((bool)changed.GetValue(form));
+            }
+        }
+
         public void Dispose()
         {
             dir.Dispose();
