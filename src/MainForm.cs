@@ -134,6 +134,8 @@ namespace TelteLix.KanniBackup
 		//--------------------------------------------------
 		/// <summary>Windowsフォーム デザイナでサポートされるコンストラクタです。</summary>
 		public MainForm() {
+			//Mono では InitializeComponent 中の Resize で保存値が上書きされるので、先に取っておく
+			Size savedSize = TelteLix.KanniBackup.Properties.Settings.Default.Size;
 			//
 			// InitializeComponent() の呼び出しは、Windows フォーム デザイナで必要です。
 			//
@@ -170,7 +172,7 @@ namespace TelteLix.KanniBackup
 			if(this.menuWinPos.Checked) {
 				this.StartPosition = FormStartPosition.Manual;
 				this.Location = TelteLix.KanniBackup.Properties.Settings.Default.Location;
-				this.Size = TelteLix.KanniBackup.Properties.Settings.Default.Size;
+				this.Size = savedSize;
 
 			} else {
 				this.StartPosition = FormStartPosition.WindowsDefaultLocation;

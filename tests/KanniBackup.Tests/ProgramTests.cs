@@ -135,6 +135,25 @@ namespace TelteLix.KanniBackup.Tests
             }
         }
 
+        [Fact]
+        public void TheSavedWindowSizeComesBackOnTheNextStart()
+        {
+            Properties.Settings settings = Properties.Settings.Default;
+            settings.SaveLocation = true;
+            settings.Size = new System.Drawing.Size(708, 587);
+            try
+            {
+                using (MainForm form = new MainForm(file))
+                {
+                    Assert.Equal(new System.Drawing.Size(708, 587), form.Size);
+                }
+            }
+            finally
+            {
+                settings.Reload();
+            }
+        }
+
         public void Dispose()
         {
             dir.Dispose();
