@@ -1,5 +1,4 @@
 using System;
-using System.Reflection;
 using System.Windows.Forms;
 using TelteLix.KanniBackup.Config;
 using Xunit;
@@ -8,18 +7,13 @@ namespace TelteLix.KanniBackup.Tests
 {
     public class DialogTests
     {
-        private static FieldInfo Field(object form, string name)
-        {
-            return form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
-        }
-
         /// <summary>Disables and enables the dialog, as a message box over it does, then presses its 閉じる.</summary>
         private static void DisableThenClose(Form dialog, string closeHandler)
         {
             dialog.Show();
             dialog.Enabled = false;
             dialog.Enabled = true;
-            dialog.GetType().GetMethod(closeHandler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { null, EventArgs.Empty });
+            TestDir.Call(dialog, closeHandler, null, EventArgs.Empty);
             Assert.False(dialog.Visible);
         }
 
@@ -28,23 +22,23 @@ namespace TelteLix.KanniBackup.Tests
         {
             using (ItemDetail detail = new ItemDetail())
             {
-                Field(detail, "item").SetValue(detail, TestDir.Folder("/tmp"));
+                TestDir.Field(detail, "item").SetValue(detail, TestDir.Folder("/tmp"));
                 detail.Refresh();
-                TextBox filter = (TextBox)Field(detail, "txtFilter").GetValue(detail);
+                TextBox filter = (TextBox)TestDir.Field(detail, "txtFilter").GetValue(detail);
                 filter.Text = "*.doc";
                 DisableThenClose(detail, "btnCancel_Click");
                 Assert.Equal("*.doc", filter.Text);
-                Assert.Null(Field(detail, "item").GetValue(detail));
+                Assert.Null(TestDir.Field(detail, "item").GetValue(detail));
             }
             using (OptionDialog dialog = new OptionDialog())
             {
-                Field(dialog, "option").SetValue(dialog, new BackupOption());
+                TestDir.Field(dialog, "option").SetValue(dialog, new BackupOption());
                 dialog.Refresh();
-                CheckBox dust = (CheckBox)Field(dialog, "chkDustToDustBox").GetValue(dialog);
+                CheckBox dust = (CheckBox)TestDir.Field(dialog, "chkDustToDustBox").GetValue(dialog);
                 dust.Checked = true;
                 DisableThenClose(dialog, "btnClose_Click");
                 Assert.True(dust.Checked);
-                Assert.Null(Field(dialog, "option").GetValue(dialog));
+                Assert.Null(TestDir.Field(dialog, "option").GetValue(dialog));
             }
         }
 
@@ -57,12 +51,12 @@ namespace TelteLix.KanniBackup.Tests
                 form.Controls.Add(page);
                 page.SetProperties(TestDir.Prop("one", "/tmp", TestDir.Folder("/tmp/a"), TestDir.Folder("/tmp/b")));
                 form.Show();
-                ((ListView)Field(page, "lvItems").GetValue(page)).Items[0].Selected = true;
-                Button edit = (Button)Field(page, "btnEdit").GetValue(page);
+                ((ListView)TestDir.Field(page, "lvItems").GetValue(page)).Items[0].Selected = true;
+                Button edit = (Button)TestDir.Field(page, "btnEdit").GetValue(page);
                 Assert.True(edit.Enabled);
                 page.Refresh();
                 Assert.False(edit.Enabled);
-                Assert.False(((Button)Field(page, "btnDel").GetValue(page)).Enabled);
+                Assert.False(((Button)TestDir.Field(page, "btnDel").GetValue(page)).Enabled);
             }
         }
     }

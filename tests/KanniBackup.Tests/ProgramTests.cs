@@ -77,11 +77,6 @@ namespace TelteLix.KanniBackup.Tests
             Assert.Equal(DateTime.MinValue, Common.LoadSetting(file)["one"].LastBackupDate);
         }
 
-        private static object Call(MainForm form, string method, params object[] args)
-        {
-            return typeof(MainForm).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
-        }
-
         [Fact]
         public void MainWindowShowsATabPerProfileAndKeepsADraggedTabsOrder()
         {
@@ -91,10 +86,10 @@ namespace TelteLix.KanniBackup.Tests
                 Assert.Equal(new[] { "one", "two" }, tabs.TabPages.Cast<TabPage>().Select(tp => tp.Text));
                 Assert.Equal("簡易バックアップ.NET - [x.xml]", form.Text);
 
-                typeof(MainForm).GetField("tab_move_from_index", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, 0);
-                typeof(MainForm).GetField("tab_move_to_index", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, 1);
-                Call(form, "tabBackup_DragDrop", null, null);
-                Call(form, "menuSave_Click", null, null);
+                TestDir.Field(form, "tab_move_from_index").SetValue(form, 0);
+                TestDir.Field(form, "tab_move_to_index").SetValue(form, 1);
+                TestDir.Call(form, "tabBackup_DragDrop", null, null);
+                TestDir.Call(form, "menuSave_Click", null, null);
                 Assert.Equal(new[] { "two", "one" }, tabs.TabPages.Cast<TabPage>().Select(tp => tp.Text));
             }
             Assert.Equal(new[] { "two", "one" }, Common.LoadSetting(file).BackupProps.Select(p => p.Title));
@@ -110,7 +105,7 @@ namespace TelteLix.KanniBackup.Tests
 
             using (MainForm form = new MainForm(file))
             {
-                Call(form, "timerBackup_Tick", null, EventArgs.Empty);
+                TestDir.Call(form, "timerBackup_Tick", null, EventArgs.Empty);
             }
             Assert.True(File.Exists(dir.P("dst2", "src2", "b.txt")));
             Assert.False(File.Exists(dir.P("dst1", "src1", "a.txt")));
@@ -127,9 +122,9 @@ namespace TelteLix.KanniBackup.Tests
                 Control box = tabs.SelectedTab.Controls.Find("txtBackupTo", true).Single();
                 box.Focus();
                 Assert.True(box.Focused);
-                FieldInfo changed = typeof(MainForm).GetField("propChanged", BindingFlags.NonPublic | BindingFlags.Instance);
+                FieldInfo changed = TestDir.Field(form, "propChanged");
                 changed.SetValue(form, true);
-                Call(form, "Init");
+                TestDir.Call(form, "Init");
                 Assert.Equal(new[] { "簡易バックアップ" }, tabs.TabPages.Cast<TabPage>().Select(tp => tp.Text));
                 Assert.False((bool)changed.GetValue(form));
             }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using TelteLix.KanniBackup.BackupCore;
 using TelteLix.KanniBackup.Config;
 using Xunit;
@@ -10,7 +11,7 @@ using Xunit;
 
 namespace TelteLix.KanniBackup.Tests
 {
-    /// <summary>A temporary folder of the test's own, with the helpers the backup tests share.</summary>
+    /// <summary>A temporary folder of the test's own, with the helpers the backup and form tests share.</summary>
     public class TestDir : IDisposable
     {
         public readonly string Root = Path.Combine(Path.GetTempPath(), "kanni-" + Guid.NewGuid().ToString("N"));
@@ -54,6 +55,18 @@ namespace TelteLix.KanniBackup.Tests
             backup.BackupInfo += (title, eventType, info) => { };
             backup.Copy += (title, path, nowCnt, totalCnt) => { };
             return backup.Execute(prop);
+        }
+
+        /// <summary>A form's private field, read or set as the form itself does.</summary>
+        public static FieldInfo Field(object form, string name)
+        {
+            return form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
+        }
+
+        /// <summary>Calls a form's private handler or method.</summary>
+        public static object Call(object form, string method, params object[] args)
+        {
+            return form.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
         }
 
         public void Dispose()
