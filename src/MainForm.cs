@@ -893,6 +893,8 @@ namespace TelteLix.KanniBackup
 				this.setting.RemoveBackupProp(this.activeProp);
 				this.tabBackup.Focus();
 				this.tabBackup.TabPages.Remove(this.tabBackup.SelectedTab);
+				//選択が移ったタブのページを表示する(Mono は移すだけで表示しない)
+				this.tabBackup.SelectedTab.Show();
 
 				this.ResumeLayout();				
 				this.propChanged = true;
