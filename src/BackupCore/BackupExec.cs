@@ -557,9 +557,10 @@ namespace TelteLix.KanniBackup.BackupCore
         /// <returns></returns>
         private List<string> GetRemoveList(List<string> fromList, List<string> toList)
         {
-            // A candidate is kept if fromList holds the exact string or an entry inside it (its
-            // path followed by the directory separator); these are case-sensitive string tests, so
-            // D:\bk\Doc is not kept by D:\bk\Docs\a.txt.
+            // A candidate is kept if fromList holds the same path or an entry inside it (its path
+            // followed by the directory separator), so D:\bk\Doc is not kept by D:\bk\Docs\a.txt.
+            // Windows paths ignore case, so there D:\bk\a.txt is also kept by D:\bk\A.txt.
+            StringComparison comparison = Path.DirectorySeparatorChar == '\\' ? StringComparison.OrdinalIgnoreCase : StringComparison.Ordinal;
             List<string> removeFileList = new List<string>();
 
             bool isFoundDir; // 対象のディレクトリありフラグ
@@ -568,14 +569,14 @@ namespace TelteLix.KanniBackup.BackupCore
             {
                 isFoundDir = false;
 
-                if (fromList.Contains(str))
+                if (fromList.Exists(from => string.Equals(from, str, comparison)))
                 {
                     isFoundDir = true;
                 }
                 // ディレクトリの先頭に?
                 foreach (string str2 in fromList)
                 {
-                    if (str2.StartsWith(str + Path.DirectorySeparatorChar)) // ディレクトリで始まるファイルがあるなら見つかったとみなす (子フォルダでファイルがある場合)
+                    if (str2.StartsWith(str + Path.DirectorySeparatorChar, comparison)) // ディレクトリで始まるファイルがあるなら見つかったとみなす (子フォルダでファイルがある場合)
                     {
                         isFoundDir = true;
                         break;
@@ -768,7 +769,9 @@ namespace TelteLix.KanniBackup.BackupCore
                 case Config.BackupItem.BackupType.Folder:
                     // The last segment of the source folder becomes the folder created under the
                     // destination.
-                    string foldername = System.IO.Path.GetFileName(item.FilePath);
+                    // A trailing separator is dropped first, so C:\Data\ is named Data like C:\Data.
+                    string folderPath = item.FilePath.TrimEnd(Path.DirectorySeparatorChar);
+                    string foldername = System.IO.Path.GetFileName(folderPath);
                     Microsoft.VisualBasic.FileIO.SearchOption opt = Microsoft.VisualBasic.FileIO.SearchOption.SearchTopLevelOnly;
 
                     if (item.IncludeSubFolders == true)
@@ -800,7 +803,7 @@ namespace TelteLix.KanniBackup.BackupCore
                             // Example: item C:\Data\Work, file C:\Data\Work\sub\a.txt and
                             // destination D:\bk give D:\bk\Work\sub\a.txt.
                             retDics.Add(
-                                new string[] { fpath, Path.Combine(backupFullPath, foldername) + fpath.Substring(item.FilePath.Length) }
+                                new string[] { fpath, Path.Combine(backupFullPath, foldername) + fpath.Substring(folderPath.Length) }
                                 );
                         }
                     }

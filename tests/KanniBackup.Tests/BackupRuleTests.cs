@@ -141,7 +141,7 @@ namespace TelteLix.KanniBackup.Tests
             string single = dir.Write("f", "f.dat");
             BackupProp prop = TestDir.Prop("filter", dir.P("dst"),
                 TestDir.Folder(dir.P("top"), "*.txt|*.doc|*.tmp", " TMP |zip", false),
-                TestDir.Folder(dir.P("deep"), "*.txt"),
+                TestDir.Folder(dir.P("deep") + Path.DirectorySeparatorChar, "*.txt"),
                 new BackupItem { backupType = BackupItem.BackupType.File, FilePath = single });
             Directory.CreateDirectory(prop.BackupTo);
             prop.Option.FileList = true;
