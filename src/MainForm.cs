@@ -490,7 +490,7 @@ namespace TelteLix.KanniBackup
 
 			string cap = "簡易バックアップ.NET - バックアップ中["+title+"]("+p+"%)";
 			if(this.notifyIcon.Text != cap) {
-				this.notifyIcon.Text = cap;
+				this.SetNotifyIconText(cap);
 			}
 
 			System.Windows.Forms.Application.DoEvents();
@@ -516,7 +516,7 @@ namespace TelteLix.KanniBackup
 
 				notifyIcon.Icon = TelteLix.KanniBackup.Properties.Resources.KanniBackup16A;
 				notifyIconBlinkFlg = false;
-				notifyIcon.Text = "簡易バックアップ.NET - バックアップ中["+title+"]";
+				this.SetNotifyIconText("簡易バックアップ.NET - バックアップ中["+title+"]");
 				break;
 
 			case BackupExec.EventType.BEFORE_WORK:
@@ -524,7 +524,7 @@ namespace TelteLix.KanniBackup
 				status[0].Text = "対象を探しています。";
 				status[1].Text = info;
 
-				this.notifyIcon.Text = "簡易バックアップ.NET - 対象検索中["+title+"]";
+				this.SetNotifyIconText("簡易バックアップ.NET - 対象検索中["+title+"]");
 				break;
 
 			case BackupExec.EventType.DELETE:
@@ -533,7 +533,7 @@ namespace TelteLix.KanniBackup
 				status[1].Text = info;
 				status[2].Text = "";
 
-				this.notifyIcon.Text = "簡易バックアップ.NET - 削除処理中["+title+"]";
+				this.SetNotifyIconText("簡易バックアップ.NET - 削除処理中["+title+"]");
 				break;
 
 			case BackupExec.EventType.AFTER_WORK:
@@ -542,7 +542,7 @@ namespace TelteLix.KanniBackup
 				status[1].Text = info;
 				status[2].Text = "";
 
-				this.notifyIcon.Text = "簡易バックアップ.NET - 後処理中["+title+"]";
+				this.SetNotifyIconText("簡易バックアップ.NET - 後処理中["+title+"]");
 				break;
 
 			case BackupExec.EventType.FINISH:
@@ -575,6 +575,13 @@ namespace TelteLix.KanniBackup
 			}
 
 			System.Windows.Forms.Application.DoEvents();
+		}
+
+		/// <summary>
+		/// NotifyIconのテキストは63文字までなので、長いタブ名は切り詰めて設定する
+		/// </summary>
+		private void SetNotifyIconText(string text) {
+			this.notifyIcon.Text = text.Length > 63 ? text.Substring(0, 63) : text;
 		}
 		#endregion //Form event handler
 
@@ -664,6 +671,7 @@ namespace TelteLix.KanniBackup
 		private void menuVer_Click(object sender, System.EventArgs e) {
 			AboutDialog dlg = new AboutDialog();
 			dlg.ShowDialog(this);
+			dlg.Dispose();
 		}
 
 		private void menuWinPos_Click(object sender, System.EventArgs e) {
@@ -1098,6 +1106,7 @@ namespace TelteLix.KanniBackup
 			autoExecFlg = true;
 
 			BackupProp[] props = this.Props;
+			bool executed = false;
 
 			System.TimeSpan leadTime = DateTime.Now - this.autoExecStartTime;
 			foreach(BackupProp prop in props) {
@@ -1106,6 +1115,7 @@ namespace TelteLix.KanniBackup
 					if(((int)leadTime.TotalMinutes % interval == 0)) {
 						this.Active = false;
 						this.UseWaitCursor = true;
+						executed = true;
 
 						try {
 							LogWriter.Write("自動バックアップ開始,["+prop.Title+"]");
@@ -1133,7 +1143,10 @@ namespace TelteLix.KanniBackup
 				}
 			}
 			((PropPage)this.tabBackup.SelectedTab.Controls[0]).RefreshLastUpdate();
-			menuSave_Click(null,null);
+			//バックアップしたときだけ保存する
+			if(executed) {
+				menuSave_Click(null,null);
+			}
 			this.autoExecFlg = false;
 		}
 

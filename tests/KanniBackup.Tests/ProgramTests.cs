@@ -106,10 +106,20 @@ namespace TelteLix.KanniBackup.Tests
             using (MainForm form = new MainForm(file))
             {
                 TestDir.Call(form, "timerBackup_Tick", null, EventArgs.Empty);
+                Assert.True(File.Exists(dir.P("dst2", "src2", "b.txt")));
+                Assert.False(File.Exists(dir.P("dst1", "src1", "a.txt")));
+                Assert.NotEqual(DateTime.MinValue, Common.LoadSetting(file)["two"].LastBackupDate);
+
+                // A tick with no profile due saves nothing.
+                TabControl tabs = form.Controls.OfType<TabControl>().Single();
+                ((PropPage)tabs.TabPages[1].Controls[0]).GetProperties().Option.AutoExec = false;
+                File.Delete(file);
+                TestDir.Call(form, "timerBackup_Tick", null, EventArgs.Empty);
+                Assert.False(File.Exists(file));
+
+                // The progress of a copied tab's backup fits a long name into the tray icon.
+                TestDir.Call(form, "Backup_Copy", "簡易バックアップ_261218193000000_261218194330558", "a.txt", 1, 2);
             }
-            Assert.True(File.Exists(dir.P("dst2", "src2", "b.txt")));
-            Assert.False(File.Exists(dir.P("dst1", "src1", "a.txt")));
-            Assert.NotEqual(DateTime.MinValue, Common.LoadSetting(file)["two"].LastBackupDate);
         }
 
         [Fact]
