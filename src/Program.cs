@@ -82,13 +82,13 @@ namespace TelteLix.KanniBackup
         {
             Init(fileName);
 
-            // A null title selects the first saved entry; any other title is looked up through the
-            // settings indexer.
+            // A null title selects the first saved entry, or none when there is none; any other
+            // title is looked up through the settings indexer.
             BackupProp bp;
             // バックアップ対象を指定
             if (title == null)
             {
-                bp = setting.BackupProps[0];
+                bp = setting.BackupProps.Length > 0 ? setting.BackupProps[0] : null;
             }
             else
             {

@@ -46,14 +46,14 @@ namespace TelteLix.KanniBackup.Util
                         this.execute = true;
                         if (arg.IndexOf(":") > 0)
                         {
-                            this.title = arg.Split(':')[1];
+                            this.title = arg.Substring(arg.IndexOf(":") + 1);
                         }
                         break;
                     case "/F":
                         // 設定ファイルパスを指定する'/F:new.xml'
                         if (arg.IndexOf(":") > 0)
                         {
-                            this.fileName = arg.Split(':')[1];
+                            this.fileName = arg.Substring(arg.IndexOf(":") + 1);
                         }
                         break;
                     case "/S":

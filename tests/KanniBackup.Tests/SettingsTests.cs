@@ -81,6 +81,8 @@ namespace TelteLix.KanniBackup.Tests
             Assert.Null(first.Title);
             Assert.Null(first.FileName);
             Assert.False(first.SirentMode || first.Shutdown || first.ExecuteAll);
+
+            Assert.Equal(@"C:\x.xml", new CommandLineParameters(new[] { @"/F:C:\x.xml" }).FileName);
         }
     }
 }
