@@ -246,7 +246,7 @@ namespace TelteLix.KanniBackup
                 }
             }
 
-            result.Clear();
+            if (result != null) result.Clear();
             result = null;
             this.Enabled = true;
             this.UseWaitCursor = false;

@@ -397,11 +397,11 @@ namespace TelteLix.KanniBackup
 
         private void chkLump_CheckedChanged(object sender, EventArgs e)
         {
+            prop.Lump = chkLump.Checked;
             if (c != null)
             {
                 c(prop, EventArgs.Empty);
             }
-            prop.Lump = chkLump.Checked;
         }
 
         private void btnOption_Click(object sender, EventArgs e)

@@ -214,7 +214,8 @@ namespace TelteLix.KanniBackup.Config
         /// <returns>ハッシュコード</returns>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            //Equals と同じくタイトルから求める
+            return this.title == null ? 0 : this.title.GetHashCode();
         }
     }
 }

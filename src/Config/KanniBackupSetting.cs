@@ -74,7 +74,9 @@ namespace TelteLix.KanniBackup.Config
 
         public KanniBackupSetting Clone()
         {
-            return (KanniBackupSetting)this.MemberwiseClone();
+            KanniBackupSetting clone = (KanniBackupSetting)this.MemberwiseClone();
+            clone.backupProps = new List<BackupProp>(this.backupProps);
+            return clone;
         }
 
     }
