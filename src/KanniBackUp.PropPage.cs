@@ -11,7 +11,6 @@ namespace TelteLix.KanniBackup
 {
     public class PropPage : UserControl
     {
-        private EventHandler c;
         private IContainer components;
         private NumericUpDown udGenerations;
         private Label lblBackupTo;
@@ -35,11 +34,7 @@ namespace TelteLix.KanniBackup
         private ToolStripMenuItem menuDel;
         private Label lblLastBackup;
 
-        public event EventHandler Changed
-        {
-            add => c = (EventHandler)Delegate.Combine(c, value);
-            remove => c = (EventHandler)Delegate.Remove(c, value);
-        }
+        public event EventHandler Changed;
         private BackupProp prop;
 
         public PropPage()
@@ -106,9 +101,9 @@ namespace TelteLix.KanniBackup
                     item.backupType = BackupItem.BackupType.File;
                     item.IncludeSubFolders = true;
                     prop.AddBackupItem(item);
-                    if (c != null)
+                    if (Changed != null)
                     {
-                        c(prop, EventArgs.Empty);
+                        Changed(prop, EventArgs.Empty);
                     }
                 }
                 if (folder.Count != 0)
@@ -130,9 +125,9 @@ namespace TelteLix.KanniBackup
                             backupItem.Filter = item.Filter;
                             backupItem.ExclusiveExt = item.ExclusiveExt;
                             prop.AddBackupItem(backupItem);
-                            if (c != null)
+                            if (Changed != null)
                             {
-                                c(prop, EventArgs.Empty);
+                                Changed(prop, EventArgs.Empty);
                             }
                         }
                     }
@@ -150,9 +145,9 @@ namespace TelteLix.KanniBackup
                 if (Directory.Exists(fileNames[0]))
                 {
                     txtBackupTo.Text = fileNames[0];
-                    if (c != null)
+                    if (Changed != null)
                     {
-                        c(prop, EventArgs.Empty);
+                        Changed(prop, EventArgs.Empty);
                     }
                 }
             }
@@ -162,9 +157,9 @@ namespace TelteLix.KanniBackup
                 if (Directory.Exists(fileName))
                 {
                     txtBackupTo.Text = fileName;
-                    if (c != null)
+                    if (Changed != null)
                     {
-                        c(prop, EventArgs.Empty);
+                        Changed(prop, EventArgs.Empty);
                     }
                 }
             }
@@ -288,9 +283,9 @@ namespace TelteLix.KanniBackup
         private void txtBackupTo_TextChanged(object sender, EventArgs e)
         {
             prop.BackupTo = txtBackupTo.Text;
-            if (c != null)
+            if (Changed != null)
             {
-                c(prop, EventArgs.Empty);
+                Changed(prop, EventArgs.Empty);
             }
         }
 
@@ -298,9 +293,9 @@ namespace TelteLix.KanniBackup
         {
             prop.GenerationFlg = chkGenerations.Checked;
             udGenerations.Enabled = chkGenerations.Checked;
-            if (c != null)
+            if (Changed != null)
             {
-                c(prop, EventArgs.Empty);
+                Changed(prop, EventArgs.Empty);
             }
         }
 
@@ -309,9 +304,9 @@ namespace TelteLix.KanniBackup
             if (prop.Generations != udGenerations.Value)
             {
                 prop.Generations = decimal.ToInt32(udGenerations.Value);
-                if (c != null)
+                if (Changed != null)
                 {
-                    c(prop, EventArgs.Empty);
+                    Changed(prop, EventArgs.Empty);
                 }
             }
         }
@@ -330,9 +325,9 @@ namespace TelteLix.KanniBackup
                 SetLvItem(lvItem, rItem);
                 lvItems.Items[index] = lvItem;
                 lvItems.Items[index].Selected = true;
-                if (c != null)
+                if (Changed != null)
                 {
-                    c(prop, EventArgs.Empty);
+                    Changed(prop, EventArgs.Empty);
                 }
             }
             item.Dispose();
@@ -355,9 +350,9 @@ namespace TelteLix.KanniBackup
                 {
                     prop.RemoveBackupItem((BackupItem)lvItem.Tag);
                 }
-                if (c != null)
+                if (Changed != null)
                 {
-                    c(prop, EventArgs.Empty);
+                    Changed(prop, EventArgs.Empty);
                 }
                 Refresh();
             }
@@ -386,9 +381,9 @@ namespace TelteLix.KanniBackup
             if (item != null)
             {
                 prop.AddBackupItem(item);
-                if (c != null)
+                if (Changed != null)
                 {
-                    c(prop, EventArgs.Empty);
+                    Changed(prop, EventArgs.Empty);
                 }
                 Refresh();
             }
@@ -398,9 +393,9 @@ namespace TelteLix.KanniBackup
         private void chkLump_CheckedChanged(object sender, EventArgs e)
         {
             prop.Lump = chkLump.Checked;
-            if (c != null)
+            if (Changed != null)
             {
-                c(prop, EventArgs.Empty);
+                Changed(prop, EventArgs.Empty);
             }
         }
 
@@ -411,9 +406,9 @@ namespace TelteLix.KanniBackup
             if (optionDialog.DialogResult == DialogResult.OK && !(prop.Option.Equals(option)))
             {
                 prop.Option = option;
-                if (c != null)
+                if (Changed != null)
                 {
-                    c(prop, EventArgs.Empty);
+                    Changed(prop, EventArgs.Empty);
                 }
             }
             optionDialog.Dispose();
