@@ -285,7 +285,7 @@ namespace TelteLix.KanniBackup
 			}
 		}
 
-		private void blnBackupExecLump_Click(object sender, System.EventArgs e) {
+		private void btnBackupExecLump_Click(object sender, System.EventArgs e) {
 			DialogResult dr = MessageBox.Show("一括バックアップを開始します。\n","一括バックアップ",MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
 			if( dr == DialogResult.Cancel) return;
 
@@ -1436,7 +1436,7 @@ namespace TelteLix.KanniBackup
 			this.btnBackupExecLump.TabIndex = 5;
 			this.btnBackupExecLump.Text = "一括";
 			this.btnBackupExecLump.UseVisualStyleBackColor = true;
-			this.btnBackupExecLump.Click += new System.EventHandler(this.blnBackupExecLump_Click);
+			this.btnBackupExecLump.Click += new System.EventHandler(this.btnBackupExecLump_Click);
 			// 
 			// openFileDialog
 			// 
@@ -1502,7 +1502,7 @@ namespace TelteLix.KanniBackup
 			this.menuResidentBackupLump.Name = "menuResidentBackupLump";
 			this.menuResidentBackupLump.Size = new System.Drawing.Size(222, 22);
 			this.menuResidentBackupLump.Text = "一括バックアップ(&L)";
-			this.menuResidentBackupLump.Click += new System.EventHandler(this.blnBackupExecLump_Click);
+			this.menuResidentBackupLump.Click += new System.EventHandler(this.btnBackupExecLump_Click);
 			// 
 			// toolStripSeparator3
 			// 
@@ -1748,7 +1748,7 @@ namespace TelteLix.KanniBackup
 			this.menuBackupLump.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.L;
 			this.menuBackupLump.Size = new System.Drawing.Size(246, 22);
 			this.menuBackupLump.Text = "一括バックアップ";
-			this.menuBackupLump.Click += new System.EventHandler(this.blnBackupExecLump_Click);
+			this.menuBackupLump.Click += new System.EventHandler(this.btnBackupExecLump_Click);
 			// 
 			// menuBackupLumpAndShutDown
 			// 
