@@ -1232,8 +1232,7 @@ namespace TelteLix.KanniBackup
 
 		protected override System.Windows.Forms.CreateParams CreateParams {
 			get {
-				System.Windows.Forms.CreateParams cp = base.CreateParams;
-				return cp;
+				return base.CreateParams;
 			}
 		}
 

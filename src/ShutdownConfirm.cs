@@ -38,15 +38,12 @@ namespace TelteLix.KanniBackup
         /// <returns></returns>
         public DialogResult Confirm(IWin32Window owner)
         {
-            DialogResult dr = DialogResult.Cancel;
-
             // The deadline is fixed when the dialog opens, so the countdown starts from the full
             // TIMEOUT each time.
             TimeoutTime = DateTime.Now.AddSeconds(TIMEOUT);
             timerShutdown.Enabled = true;
             this.ShowDialog(owner);
-            dr = this.DialogResult;
-            return dr;
+            return this.DialogResult;
         }
 
         // ラベルカウントダウン処理

@@ -419,12 +419,11 @@ namespace TelteLix.KanniBackup.BackupCore
                         }
                         catch (Exception ex)
                         {
-                            DialogResult dres = DialogResult.None;
                             string res = "";
 
                             // With CopyError set to Abort or Ignore the answer comes without a
                             // dialog.
-                            dres = GetCopyErrorAction(option, "ファイルコピーでエラーが発生しました。\n" + ex.Message, "ファイルコピー");
+                            DialogResult dres = GetCopyErrorAction(option, "ファイルコピーでエラーが発生しました。\n" + ex.Message, "ファイルコピー");
                             switch (dres)
                             {
                                 case DialogResult.Retry:

@@ -76,7 +76,6 @@ namespace TelteLix.KanniBackup.Config
                 bool flag = true;
                 foreach (System.Reflection.PropertyInfo p in pi)
                 {
-                    object obja = p.GetValue(this, null);
                     if (!p.GetValue(this, null).Equals(p.GetValue(obj, null)))
                     {
                         flag = false;

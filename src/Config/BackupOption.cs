@@ -164,7 +164,6 @@ namespace TelteLix.KanniBackup.Config
 			bool eq = true;
 			for (int i = 0; i < props.Length; i++)
 			{
-				props[i].GetValue(this, null);
 				if (props[i].GetValue(this, null).Equals(props[i].GetValue(option, null)) == false)
 				{
 					eq = false;

@@ -97,8 +97,7 @@ namespace TelteLix.KanniBackup.Util
 		/// <returns>true:接続成功/false:接続失敗</returns>
 		public static bool EstablishConnect(string unc, string username, string passwod)
 		{
-			bool connected = false;
-			connected = TryAccessUNC(unc);
+			bool connected = TryAccessUNC(unc);
 
 			if (!connected)
 			{
@@ -122,11 +121,11 @@ namespace TelteLix.KanniBackup.Util
 				Directory.GetFiles(unc);
 				return true;
 			}
-			catch (IOException ioex)
+			catch (IOException)
 			{
 				return false;
 			}
-			catch (Exception ex)
+			catch (Exception)
 			{
 				return false;
 			}
