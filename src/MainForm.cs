@@ -913,6 +913,8 @@ namespace TelteLix.KanniBackup
 			this.setting.MoveBackupProp(this.tab_move_from_index, this.tab_move_to_index);
 			this.SuspendLayout();
 			TabPage tp = this.tabBackup.TabPages[from_index];
+			//選択を外してから抜く(Mono は最後のタブを抜くと前のタブを表示し、隠さずに残す)
+			this.tabBackup.SelectedIndex = -1;
 			this.tabBackup.TabPages.Remove(tp);
 			this.tabBackup.TabPages.Insert(to_index, tp);
 			this.tabBackup.SelectTab(to_index);

@@ -91,6 +91,14 @@ namespace TelteLix.KanniBackup.Tests
                 TestDir.Call(form, "tabBackup_DragDrop", null, null);
                 TestDir.Call(form, "menuSave_Click", null, null);
                 Assert.Equal(new[] { "two", "one" }, tabs.TabPages.Cast<TabPage>().Select(tp => tp.Text));
+
+                // After the last tab moves to the front, a tab added later shows its own page alone.
+                form.Show();
+                TestDir.Field(form, "tab_move_from_index").SetValue(form, 1);
+                TestDir.Field(form, "tab_move_to_index").SetValue(form, 0);
+                TestDir.Call(form, "tabBackup_DragDrop", null, null);
+                TestDir.Call(form, "AddTab");
+                Assert.Equal(new[] { tabs.SelectedTab }, tabs.TabPages.Cast<TabPage>().Where(tp => tp.Visible));
             }
             Assert.Equal(new[] { "two", "one" }, Common.LoadSetting(file).BackupProps.Select(p => p.Title));
         }
